@@ -309,7 +309,6 @@ namespace CorrectPlot
 			// DSP8024
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(546, 192);
 			this.ControlBox = false;
 			this.Controls.Add(this.groupBox2);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -319,6 +318,7 @@ namespace CorrectPlot
 			this.Name = "DSP8024";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Behringer DSP8024";
+			this.ClientSize = new System.Drawing.Size(546, 192);
 			this.groupBox2.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.trackBarGain)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.trackBarBandwidth)).EndInit();

@@ -484,7 +484,6 @@ namespace CorrectPlot
 			// Graphic23oct
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(602, 208);
 			this.ControlBox = false;
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 																		  this.groupBox2,
@@ -519,6 +518,7 @@ namespace CorrectPlot
 			this.Name = "Graphic23oct";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "10 band 2/3 Octave Graphic Equalizer";
+			this.ClientSize = new System.Drawing.Size(602, 208);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox2.ResumeLayout(false);
 			this.groupBox2.PerformLayout();

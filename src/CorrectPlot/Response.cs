@@ -101,7 +101,6 @@ namespace CorrectPlot
 			// Response
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(888, 326);
 			this.ControlBox = false;
 			this.Controls.Add(this.picture);
 			this.Controls.Add(this.statusBarResponse);
@@ -112,6 +111,7 @@ namespace CorrectPlot
 			this.Name = "Response";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Response";
+			this.ClientSize = new System.Drawing.Size(888, 326);
 			this.Load += new System.EventHandler(this.Response_Load);
 			((System.ComponentModel.ISupportInitialize)(this.statusPanel1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusPanel2)).EndInit();

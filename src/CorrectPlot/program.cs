@@ -412,7 +412,6 @@ namespace CorrectPlot
 			// DSP1124
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(546, 192);
 			this.ControlBox = false;
 			this.Controls.Add(this.groupBox2);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -422,6 +421,7 @@ namespace CorrectPlot
 			this.Name = "DSP1124";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Behringer DSP1124";
+			this.ClientSize = new System.Drawing.Size(546, 192);
 			this.groupBox2.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.trackBarGain)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.trackBarBandwidth)).EndInit();
