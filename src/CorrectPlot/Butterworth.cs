@@ -55,7 +55,6 @@ namespace CorrectPlot
 			numeric.Maximum = max;
 			numeric.Value = value;
 			numeric.Size = new System.Drawing.Size(72, 20);
-			numeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			numeric.ValueChanged += new System.EventHandler(this.numeric_ValueChanged);
 			return numeric;
 		}

@@ -132,7 +132,7 @@ namespace CorrectPlot.Tests
 				Assert.Equal(1, changed.Sum(f => f.Sum()));
 				return;
 			}
-			Assert.True(false, "no first generation improved");
+			Assert.Fail("no first generation improved");
 		}
 	}
 }
