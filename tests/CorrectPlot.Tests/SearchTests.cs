@@ -122,7 +122,8 @@ namespace CorrectPlot.Tests
 		{
 			AllSettings.allowSameFreq = true;
 			Filter[] start = Parametric(4);
-			for (int tries = 0; tries < 100; tries++)
+			int checkedChildren = 0;
+			for (int tries = 0; tries < 200; tries++)
 			{
 				Evolution evolution = new Evolution(Made(Bump, 0), Made(f => 0, 0), Parametric(4), start);
 				if (!evolution.NextGeneration()) continue;
@@ -130,9 +131,9 @@ namespace CorrectPlot.Tests
 					.Select((p, k) => p.intValue != start[i].MutableParameters[k].intValue ? 1 : 0).ToArray()).ToArray();
 				Assert.Equal(1, changed.Count(f => f.Sum() > 0));
 				Assert.Equal(1, changed.Sum(f => f.Sum()));
-				return;
+				checkedChildren++;
 			}
-			Assert.Fail("no first generation improved");
+			Assert.True(checkedChildren > 10);
 		}
 	}
 }
