@@ -41,6 +41,7 @@ namespace CorrectPlot
 									new Curve(Color.Red) };
 		private Curve current;
 		private Graphics gfx;
+		private Font font = new Font("Arial", 7);
 		private int width, height;
 
 		public CurveList(Graphics Gfx)
@@ -110,7 +111,6 @@ namespace CorrectPlot
 		public void Redraw()
 		{
 			gfx.Clear(Color.White);
-			Font font = new Font("Arial", 7);
 			// Frequency lines at 1..9 times each decade, labelled at 2, 5 and 10.
 			for (double decade = 10; decade < MaxF; decade *= 10)
 			{
@@ -143,7 +143,6 @@ namespace CorrectPlot
 					gfx.DrawLines(pen, points);
 				}
 			}
-			font.Dispose();
 		}
 	}
 }
