@@ -811,7 +811,11 @@ namespace CorrectPlot
 	                }
 	            }
 	            // Reached when the loop ends by Stop, by closing the form or by hitting
-	            // maxGenerations. The controls disabled at start are restored here.
+	            // maxGenerations. Under Mono the loop's own DoEvents takes the quit that onClosed
+	            // posts, so a closed form ends the program here. Otherwise the flag is cleared, so
+	            // the next click starts a search, and the controls disabled at start are restored.
+	            if (IsDisposed) Environment.Exit(0);
+	            started = false;
 	            buttonStartGenesis.Text = "Start Search";
 	            buttonStartGenesis.Enabled = true;
 	            buttonReset.Enabled = true;

@@ -121,7 +121,7 @@ namespace CorrectPlotSettings {
 				// Mirror of the minimum check: an equal minimum and maximum is accepted, giving a
 				// single bandwidth value.
 				if (value < DSP1124minBandwidth) {
-					MessageBox.Show("Maximum allowed bandwidth must be less or equals Minimum !");
+					MessageBox.Show("Maximum allowed bandwidth must be more or equals Minimum !");
 					return;
 				} else {
 					if (value > 120) {
@@ -134,7 +134,7 @@ namespace CorrectPlotSettings {
 			}
 		}
 
-		[Description("Minimum allowed ISO frequency"),
+		[Description("Maximum allowed ISO frequency"),
 			Category("DSP1124")]
 		public ISOFrequencyEnum DSP1124_ISOFrequency_Max {
 			get { return DSP1124maxISOFreq; }
@@ -149,7 +149,7 @@ namespace CorrectPlotSettings {
 				}
 			}
 		}
-		[Description("Maximum allowed ISO frequency"),
+		[Description("Minimum allowed ISO frequency"),
 			Category("DSP1124")]
 		public ISOFrequencyEnum DSP1124_ISOFrequency_Min {
 			get { return DSP1124minISOFreq; }
@@ -157,7 +157,7 @@ namespace CorrectPlotSettings {
 				// Same ordering rule as the maximum setter; an equal minimum and maximum is
 				// accepted and leaves one frequency.
 				if (value > DSP1124maxISOFreq) {
-					MessageBox.Show("Minimum allowed ISO frequency must be more or equals Maximum !");
+					MessageBox.Show("Minimum allowed ISO frequency must be less or equals Maximum !");
 					return;
 				} else {
 					DSP1124minISOFreq = value;

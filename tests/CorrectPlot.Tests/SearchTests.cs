@@ -30,9 +30,10 @@ namespace CorrectPlot.Tests
 		{
 			AllSettings.unlimitedGenerations = false;
 			AllSettings.maxGenerations = 30;
+			// One window: each search stops at its limit and the next Start Search must run again.
+			CorrectPlot main = Ui.Start();
 			foreach (int model in new[] { 0, 2, 3 })
 			{
-				CorrectPlot main = Ui.Start();
 				Ui.Field<ComboBox>(main, "comboBoxEqualizer").SelectedIndex = model;
 				Ui.Load(main, Ui.Curve(Bump));
 				double before = Ui.Distance(main);
@@ -44,8 +45,8 @@ namespace CorrectPlot.Tests
 				Assert.Equal("Generation 30", main.ResponseWindow.statusPanel1.Text);
 				Assert.Equal("Start Search", start.Text);
 				Assert.True(Ui.Field<ComboBox>(main, "comboBoxEqualizer").Enabled);
-				main.Close();
 			}
+			main.Close();
 		}
 
 		[Fact]
