@@ -88,6 +88,7 @@ namespace CorrectPlot
 
 		protected override void OnVisibleChanged(EventArgs e)
 		{
+			base.OnVisibleChanged(e);
 			// While this editor is visible, the response window plots only its two filters.
 			if (this.Visible)
 			{

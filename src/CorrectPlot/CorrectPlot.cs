@@ -718,7 +718,7 @@ namespace CorrectPlot
 	            Filter[] genes;
 	            Filter[] currents;
 	            // Only DSP1124 and the two graphic models are handled here. Any other selected
-	            // model throws from this method.
+	            // model shows a message and puts the controls back without a search.
 	            switch (EqualizerWindow.GetType().ToString())
 	            {
 	                case "CorrectPlot.DSP1124":
@@ -755,7 +755,8 @@ namespace CorrectPlot
 	                    currents = Graphic23oct.Filters;;
 	                    break;
 	                default:
-	                    throw new Exception("Not implemented for " + EqualizerWindow.GetType().ToString());
+	                    MessageBox.Show("Not implemented for " + EqualizerWindow.GetType().ToString());
+	                    goto stopped;
 	            }
 	            evolution = new Evolution((Curve)(ResponseWindow.Curves[(int)CurveID.Response]),
 	                                      (Curve)(ResponseWindow.Curves[(int)CurveID.Target]),
@@ -811,9 +812,11 @@ namespace CorrectPlot
 	                }
 	            }
 	            // Reached when the loop ends by Stop, by closing the form or by hitting
-	            // maxGenerations. Under Mono the loop's own DoEvents takes the quit that onClosed
-	            // posts, so a closed form ends the program here. Otherwise the flag is cleared, so
-	            // the next click starts a search, and the controls disabled at start are restored.
+	            // maxGenerations, and when the model has no search. Under Mono the loop's own
+	            // DoEvents takes the quit that onClosed posts, so a closed form ends the program
+	            // here. Otherwise the flag is cleared, so the next click starts a search, and the
+	            // controls disabled at start are restored.
+	        stopped:
 	            if (IsDisposed) Environment.Exit(0);
 	            started = false;
 	            buttonStartGenesis.Text = "Start Search";

@@ -411,6 +411,7 @@ namespace CorrectPlot
 
 		protected override void OnVisibleChanged(EventArgs e)
 		{
+			base.OnVisibleChanged(e);
 			if (Visible == true)
 			{
 				if (Filters == null)

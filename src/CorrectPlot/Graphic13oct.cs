@@ -145,6 +145,7 @@ namespace CorrectPlot
 
 		protected override void OnVisibleChanged(EventArgs e)
 		{
+			base.OnVisibleChanged(e);
 			if (this.Visible)
 			{
 				ResponseWindow.Filters = Filters;
@@ -191,7 +192,7 @@ namespace CorrectPlot
 			FilterGraphic13 CurrentFilter = (FilterGraphic13)Filters[currentfilter];
 			CurrentFilter.Gain.intValue = -val;
 			textBoxF.Text = CurrentFilter.ISOFrequency.ISOFrequencyDisplay;
-			textBoxdB.Text = (CurrentFilter.Gain.intValue / CurrentFilter.Attenuation.intValue).ToString();
+			textBoxdB.Text = (CurrentFilter.Gain.intValue / (double)CurrentFilter.Attenuation.intValue).ToString();
 			ResponseWindow.RecomputeFilters();
 		}
 

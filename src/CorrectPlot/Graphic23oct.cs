@@ -528,6 +528,7 @@ namespace CorrectPlot
 		#endregion
 		protected override void OnVisibleChanged(EventArgs e)
 		{
+			base.OnVisibleChanged(e);
 			// Each time the form is shown, the response window is pointed back at this equaliser's
 			// bands and the plot is recomputed.
 			if (this.Visible)
@@ -558,9 +559,8 @@ namespace CorrectPlot
 			ResponseWindow.RecomputeFilters();
 			labelMaxdb.Text = "+6 dB";
 			labelMindb.Text = "-6 dB";
-			// Integer division truncates toward zero, so Gain 13 shows 1 dB and Gain -13 shows -1
-			// dB.
-			textBoxdB.Text = (((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Gain.intValue/((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Attenuation.intValue).ToString();
+			// Gain 13 shows 1.625 dB and Gain -13 shows -1.625 dB.
+			textBoxdB.Text = (((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Gain.intValue/(double)((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Attenuation.intValue).ToString();
 			ResponseWindow.RecomputeFilters();
 		}
 
@@ -572,7 +572,7 @@ namespace CorrectPlot
 			}
 			labelMaxdb.Text = "+12 dB";
 			labelMindb.Text = "-12 dB";
-			textBoxdB.Text = (((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Gain.intValue/((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Attenuation.intValue).ToString();
+			textBoxdB.Text = (((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Gain.intValue/(double)((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Attenuation.intValue).ToString();
 			ResponseWindow.RecomputeFilters();
 
 		}
@@ -585,7 +585,7 @@ namespace CorrectPlot
 			}
 			labelMaxdb.Text = "+24 dB";
 			labelMindb.Text = "-24 dB";
-			textBoxdB.Text = (((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Gain.intValue/((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Attenuation.intValue).ToString();
+			textBoxdB.Text = (((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Gain.intValue/(double)((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Attenuation.intValue).ToString();
 			ResponseWindow.RecomputeFilters();
 		}
 		/// <summary>
@@ -600,7 +600,7 @@ namespace CorrectPlot
 			currentfilter = filter;
 			((FilterGraphic23)ResponseWindow.Filters[currentfilter]).Gain.intValue = -val;
 			textBoxF.Text  = ((FilterGraphic23)ResponseWindow.Filters[currentfilter]).ISOFrequency.ISOFrequencyDisplay;
-			textBoxdB.Text = (((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Gain.intValue/((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Attenuation.intValue).ToString();
+			textBoxdB.Text = (((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Gain.intValue/(double)((FilterGraphic23)ResponseWindow.Filters[currentfilter] ).Attenuation.intValue).ToString();
 			ResponseWindow.RecomputeFilters();
 		}
 		private void UpdateFilterLevel(int filter, int Gain)

@@ -43,6 +43,11 @@ namespace CorrectPlot
 				{
 					components.Dispose();
 				}
+				if(gfx != null)
+				{
+					gfx.Dispose();
+					image.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}

@@ -71,6 +71,7 @@ namespace CorrectPlot
 		/// </summary>
 		protected override void OnVisibleChanged(EventArgs e) 
 		{
+			base.OnVisibleChanged(e);
 			// The plot is refreshed only when the form is shown, not when it is hidden.
 			if (this.Visible) 
 			{

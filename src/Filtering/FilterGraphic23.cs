@@ -34,12 +34,12 @@ namespace Filtering {
       Gain.Shuffle(); 
       // enforce minimum gain/loss
       while (Math.Abs(Gain.intValue / Attenuation.intValue) < CorrectPlotSettings.AllSettings.minAbsoluteGain) {
-        // If even the largest gain cannot reach the minimum, the loop stops and keeps the current
-        // value.
-        if (Math.Abs(Gain.maxInt/Attenuation.intValue) < CorrectPlotSettings.AllSettings.minAbsoluteGain) break;
-        // If the most negative gain cannot reach the minimum, the method returns and keeps the
-        // current value.
-        if (Math.Abs(Gain.minInt/Attenuation.intValue) < CorrectPlotSettings.AllSettings.minAbsoluteGain) return;
+        // If positive gains are allowed and even the largest cannot reach the minimum, the loop
+        // stops and keeps the current value.
+        if (CorrectPlotSettings.AllSettings.allowPositive && Math.Abs(Gain.maxInt/Attenuation.intValue) < CorrectPlotSettings.AllSettings.minAbsoluteGain) break;
+        // If negative gains are allowed and even the most negative cannot reach the minimum, the
+        // method returns and keeps the current value.
+        if (CorrectPlotSettings.AllSettings.allowNegative && Math.Abs(Gain.minInt/Attenuation.intValue) < CorrectPlotSettings.AllSettings.minAbsoluteGain) return;
         Gain.Shuffle();
       }
       
@@ -67,9 +67,8 @@ namespace Filtering {
       double exponent = 2 * (local_preamp + 1.0);
       double factor1 = Math.Pow(ISOfreq, exponent);
       double factor2 = factor1 * factor1 + 1;
-      // Integer division: a gain of 7 with attenuation 2 gives 3, not 3.5, and any gain smaller
-      // than the attenuation gives 0.
-      double relativeGain = Gain.intValue / Attenuation.intValue;
+      // A gain of 7 with attenuation 2 gives 3.5 dB.
+      double relativeGain = (double)Gain.intValue / Attenuation.intValue;
       
       // At Freq equal to the clamped ISO frequency, factor1 is 1 and factor2 is 2, so the log term
       // is log10(0.5) and this shelf gives about relativeGain dB.

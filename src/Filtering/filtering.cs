@@ -83,6 +83,7 @@ namespace Filtering
 			// the same Mode or Clone throws.
 			Filter CloneFilter = FilterFactory.createFilter(this.Mode);
 			this.CopyTo(CloneFilter);
+			CloneFilter.Enabled = this.Enabled;
 			return CloneFilter;
 		}
 		/// <summary>
@@ -239,9 +240,7 @@ namespace Filtering
 			if (xC > 20000) xC = 20000;
 			xC = xC / Freq;
 			double xAtt = Math.Abs(this.Gain.intValue)/48.0;
-			// Integer division here as well, so a gain below Attenuation in magnitude yields xG =
-			// 0 and a flat response.
-			double xG = this.Gain.intValue / this.Attenuation.intValue;
+			double xG = (double)this.Gain.intValue / this.Attenuation.intValue;
 			double x = 6.0*(xAtt+1.0);
 			double xE = Math.Pow(xC, x);
 			double xD = xE*xE+1;

@@ -513,11 +513,11 @@ namespace FreqResPlot
 			// Open the file
 			try
 			{
-				System.IO.StreamReader fichier = new System.IO.StreamReader( filename );
 				string line;
 				double freq, freq_min = 0.0;
 
 				// For each line, separate the freq from the gain, and insert it in the curve data
+				using (System.IO.StreamReader fichier = new System.IO.StreamReader( filename ))
 				while((line = fichier.ReadLine()) != null)
 				{
 					// Split the line using ',' as separator
@@ -557,7 +557,6 @@ namespace FreqResPlot
 						);
 					}
 				}
-				fichier.Close();
 				// The panel was cleared before loading, so it only holds a name after a load that
 				// did not throw. The Load menu reuses it as the default file name.
 				ResponseWindow.statusPanel3.Text=filename;
@@ -824,11 +823,11 @@ namespace FreqResPlot
 			// Open the file
 			try
 			{
-				System.IO.StreamReader fichier = new System.IO.StreamReader( filename );
 				string line;
 				double freq, freq_min = 0.0;
 
 				// For each line, separate the freq from the gain, and insert it in the curve data
+				using (System.IO.StreamReader fichier = new System.IO.StreamReader( filename ))
 				while((line = fichier.ReadLine()) != null)
 				{
 					// Split the line using ',' as separator
@@ -868,7 +867,6 @@ namespace FreqResPlot
 						);
 					}
 				}
-				fichier.Close();
 				// The path was cleared before loading, so it only holds a name after a load that
 				// did not throw. The Load menu reuses it as the default file name.
 				ReferenceFilePath=filename;

@@ -32,6 +32,10 @@ namespace CorrectPlot.Tests
 			combo.SelectedIndex = 3;
 			Ui.Field<VScrollBar>(Ui.Editor<Graphic23oct>(), "vScrollBar15").Value = -48;
 			Assert.InRange(Ui.At(main, CurveID.Equalizer, 500), 5.5, 6.5);
+			// A gain between two whole dB steps is shown and plotted as it is.
+			Ui.Field<VScrollBar>(Ui.Editor<Graphic23oct>(), "vScrollBar15").Value = -12;
+			Assert.Equal(1.5, double.Parse(Ui.Field<TextBox>(Ui.Editor<Graphic23oct>(), "textBoxdB").Text));
+			Assert.InRange(Ui.At(main, CurveID.Equalizer, 500), 1.25, 1.75);
 		}
 
 		[Fact]

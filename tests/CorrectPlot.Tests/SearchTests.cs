@@ -73,9 +73,20 @@ namespace CorrectPlot.Tests
 			CorrectPlot main = Ui.Start();
 			Ui.Field<ComboBox>(main, "comboBoxEqualizer").SelectedIndex = 1;
 			Ui.Load(main, Ui.Curve(Bump));
-			Exception e = Assert.ThrowsAny<Exception>(() => Ui.Field<Button>(main, "buttonStartGenesis").PerformClick());
-			Assert.Equal("Not implemented for CorrectPlot.DSP8024", e.Message);
+			Button start = Ui.Field<Button>(main, "buttonStartGenesis");
+			Assert.Equal("Not implemented for CorrectPlot.DSP8024", Ui.Message(() => start.PerformClick()));
+			Assert.True(start.Enabled);
+			Assert.True(Ui.Field<ComboBox>(main, "comboBoxEqualizer").Enabled);
 			main.Close();
+		}
+
+		[Fact]
+		public void ACloneOfADisabledFilterStaysDisabled()
+		{
+			Filter band = FilterFactory.createFilter(FilterMode.Graphic23);
+			((FilterGraphic23)band).Gain.intValue = 12;
+			band.Enabled = false;
+			Assert.Equal(0, band.Clone().GetResponse(500));
 		}
 
 		static Curve Made(Func<double, double> dB, double adjust)
