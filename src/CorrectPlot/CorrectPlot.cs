@@ -735,7 +735,7 @@ namespace CorrectPlot
 	                    for (int i = 0; i < Graphic13oct.Filters.Length; i++)
 	                    {
 	                        FilterGraphic13 gra = (FilterGraphic13)
-	                            FilterFactory.createFilter(FilterMode.Graphic13);;
+	                            FilterFactory.createFilter(FilterMode.Graphic13);
 	                        // Each gene keeps the band frequency of the matching current filter,
 	                        // so gene i and band i line up for the copy back below.
 	                        gra.ISOFrequency.ISOFrequencyValue = (Graphic13oct.Filters[i] as FilterGraphic13).ISOFrequency.ISOFrequencyValue;
@@ -748,18 +748,18 @@ namespace CorrectPlot
 	                    for (int i = 0; i < Graphic23oct.Filters.Length; i++)
 	                    {
 	                        FilterGraphic23 gra = (FilterGraphic23)
-	                            FilterFactory.createFilter(FilterMode.Graphic23);;
+	                            FilterFactory.createFilter(FilterMode.Graphic23);
 	                        gra.ISOFrequency.ISOFrequencyValue = (Graphic23oct.Filters[i] as FilterGraphic23).ISOFrequency.ISOFrequencyValue;
 	                        genes[i] = gra;
 	                    }
-	                    currents = Graphic23oct.Filters;;
+	                    currents = Graphic23oct.Filters;
 	                    break;
 	                default:
 	                    MessageBox.Show("Not implemented for " + EqualizerWindow.GetType().ToString());
 	                    goto stopped;
 	            }
-	            evolution = new Evolution((Curve)(ResponseWindow.Curves[(int)CurveID.Response]),
-	                                      (Curve)(ResponseWindow.Curves[(int)CurveID.Target]),
+	            evolution = new Evolution(ResponseWindow.Curves[(int)CurveID.Response],
+	                                      ResponseWindow.Curves[(int)CurveID.Target],
 	                                      genes, currents);
 	            buttonStartGenesis.Text = "Stop Search";
 	            // The button is enabled again only once the Evolution object exists, so a Stop

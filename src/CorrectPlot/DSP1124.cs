@@ -75,8 +75,8 @@ namespace CorrectPlot
 			// The plot is refreshed only when the form is shown, not when it is hidden.
 			if (this.Visible) 
 			{
-				((Response) ResponseWindow).Filters = Filters;
-				((Response) ResponseWindow).RecomputeFilters();
+				ResponseWindow.Filters = Filters;
+				ResponseWindow.RecomputeFilters();
 			}			
 		}
 		

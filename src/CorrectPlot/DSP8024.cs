@@ -373,7 +373,7 @@ namespace CorrectPlot
 		private void SetCurrentFilter(int i)
 		{
 			currentfilter = i-1;
-			FilterParametric1124 f = ((FilterParametric1124)ResponseWindow.Filters[currentfilter]);
+			FilterParametric1124 f = (FilterParametric1124)ResponseWindow.Filters[currentfilter];
 
 			textBoxFilterNum.Text = i.ToString();
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Runtime.Serialization.Formatters.Binary;
 using Filtering;
 using CorrectPlotSettings;
 namespace CorrectPlot
@@ -68,8 +67,8 @@ namespace CorrectPlot
 				FilterGraphic23 NewFilter = FilterFactory.createFilter(FilterMode.Graphic23) as FilterGraphic23;
 				// The bands take every third ISOFrequencyEnum value (2, 5, ... 29), in slider
 				// order from left to right.
-				NewFilter .ISOFrequency .ISOFrequencyValue = (ISOFrequencyEnum)(2+i*3);
-				NewFilter .Attenuation .intValue = 8;
+				NewFilter.ISOFrequency.ISOFrequencyValue = (ISOFrequencyEnum)(2+i*3);
+				NewFilter.Attenuation.intValue = 8;
 				Filters[i] = NewFilter;
 			}
 			

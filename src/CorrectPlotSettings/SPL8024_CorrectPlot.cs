@@ -1,6 +1,3 @@
-using System.Windows.Forms;
-using CorrectPlotSettings;
-
 namespace CorrectPlotSettings
 {
 	public enum Equalizer

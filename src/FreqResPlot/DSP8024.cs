@@ -333,7 +333,7 @@ namespace FreqResPlot
 		private void trackBarGain_Scroll(object sender, System.EventArgs e)
 		{
 			textBoxGain.Text=((float)trackBarGain.Value/2).ToString();
-			ResponseWindow.Filters[startfilter+currentfilter].Gain=(double)trackBarGain.Value/2;;
+			ResponseWindow.Filters[startfilter+currentfilter].Gain=(double)trackBarGain.Value/2;
 			ResponseWindow.RecomputeFilters();
 		}
 
