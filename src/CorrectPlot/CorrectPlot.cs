@@ -63,7 +63,7 @@ namespace CorrectPlot
 	    public Settings SettingsWindow;
 	    private Button buttonLoadTarget;
 	    private HScrollBar hScrollBarAdjustTarget;
-	    private Button button1;
+	    private Button buttonSettings;
 	    /// <summary>
 	    /// Decides which curve the shared file dialog fills when it returns. The two load buttons
 	    /// set it before opening the dialog.
@@ -120,7 +120,7 @@ namespace CorrectPlot
 	    	this.checkBoxShowOriginal = new System.Windows.Forms.CheckBox();
 	    	this.buttonLoadResponse = new System.Windows.Forms.Button();
 	    	this.groupBox4 = new System.Windows.Forms.GroupBox();
-	    	this.button1 = new System.Windows.Forms.Button();
+	    	this.buttonSettings = new System.Windows.Forms.Button();
 	    	this.buttonStartGenesis = new System.Windows.Forms.Button();
 	    	this.linkFreqresplot = new System.Windows.Forms.LinkLabel();
 	    	this.groupBox5 = new System.Windows.Forms.GroupBox();
@@ -377,7 +377,7 @@ namespace CorrectPlot
 	    	// 
 	    	// groupBox4
 	    	// 
-	    	this.groupBox4.Controls.Add(this.button1);
+	    	this.groupBox4.Controls.Add(this.buttonSettings);
 	    	this.groupBox4.Controls.Add(this.buttonStartGenesis);
 	    	this.groupBox4.Location = new System.Drawing.Point(168, 88);
 	    	this.groupBox4.Name = "groupBox4";
@@ -386,14 +386,14 @@ namespace CorrectPlot
 	    	this.groupBox4.TabStop = false;
 	    	this.groupBox4.Text = "Genetic Search";
 	    	// 
-	    	// button1
+	    	// buttonSettings
 	    	// 
-	    	this.button1.Location = new System.Drawing.Point(24, 24);
-	    	this.button1.Name = "button1";
-	    	this.button1.Size = new System.Drawing.Size(128, 24);
-	    	this.button1.TabIndex = 7;
-	    	this.button1.Text = "Settings";
-	    	this.button1.Click += new System.EventHandler(this.button1_Click);
+	    	this.buttonSettings.Location = new System.Drawing.Point(24, 24);
+	    	this.buttonSettings.Name = "buttonSettings";
+	    	this.buttonSettings.Size = new System.Drawing.Size(128, 24);
+	    	this.buttonSettings.TabIndex = 7;
+	    	this.buttonSettings.Text = "Settings";
+	    	this.buttonSettings.Click += new System.EventHandler(this.buttonSettings_Click);
 	    	// 
 	    	// buttonStartGenesis
 	    	// 
@@ -842,7 +842,7 @@ namespace CorrectPlot
 	        }
 	    }
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void buttonSettings_Click(object sender, System.EventArgs e)
 		{
 			// A closed Settings window is disposed, so a new one is created instead of showing the
 			// old one.

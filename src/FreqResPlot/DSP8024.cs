@@ -295,7 +295,7 @@ namespace FreqResPlot
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Behringer DSP8024";
-			this.Load += new System.EventHandler(this.DSP1124_Load);
+			this.Load += new System.EventHandler(this.DSP8024_Load);
 			this.groupBox2.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.trackBarGain)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.trackBarBandwidth)).EndInit();
@@ -432,7 +432,7 @@ namespace FreqResPlot
 		/// Creates twelve consecutive filters starting at startfilter. This runs on Load, so any
 		/// handler that reads Filters before the form is shown finds no filter there.
 		/// </summary>
-		private void DSP1124_Load(object sender, System.EventArgs e)
+		private void DSP8024_Load(object sender, System.EventArgs e)
 		{
 			for (int c=0;c<12;c++)
 			{

@@ -120,7 +120,7 @@ namespace CorrectPlot.Tests
 		[Fact]
 		public void SettingsGridStoresValuesInRangeAndRejectsOthers()
 		{
-			Ui.Field<Button>(main, "button1").PerformClick();
+			Ui.Field<Button>(main, "buttonSettings").PerformClick();
 			PropertyGrid grid = main.SettingsWindow.Controls.OfType<PropertyGrid>().Single();
 			PropertyDescriptor population = TypeDescriptor.GetProperties(grid.SelectedObject)["Population"];
 			try
